@@ -135,10 +135,10 @@ public class MainMenu : MonoBehaviour {
 			GUI.Label(new Rect(Screen.width/2-256*UiScale, Screen.height/2-235*UiScale, 512*UiScale, 470*UiScale), option_str);
 			
 			if(GUI.Button(new Rect(Screen.width/2-125*UiScale, Screen.height/2+112*UiScale, 65*UiScale, 81*UiScale), "", full_))
-				{clik_push=true;}//full
+				{clik_push=true;Screen.fullScreen=true;}//full
 			
 			if(GUI.Button(new Rect(Screen.width/2+43*UiScale, Screen.height/2+112*UiScale, 65*UiScale, 81*UiScale), "", wind_))
-				{clik_push=true;}
+				{clik_push=true;Screen.fullScreen=false;}
 			
 			// Only the two scrollbars are drawn with the custom skin. Resetting the skin to null
 			// afterwards keeps the other buttons on their own styles.
@@ -259,7 +259,7 @@ public class MainMenu : MonoBehaviour {
 				global.kody_ammo_plazmo=PlayerPrefs.GetInt("kody_ammo_plazmo");
 				global.kody_weapon_up=PlayerPrefs.GetInt("kody_weapon_up");
 				
-				global.eshly_ammo_9mm=PlayerPrefs.GetInt("eshly_ammo_9mm ");
+				global.eshly_ammo_9mm=PlayerPrefs.GetInt("eshly_ammo_9mm");
 				global.eshly_ammo_775=PlayerPrefs.GetInt("eshly_ammo_775");
 				global.eshly_ammo_plazmo=PlayerPrefs.GetInt("eshly_ammo_plazmo");
 				global.eshly_weapon_up=PlayerPrefs.GetInt("eshly_weapon_up");

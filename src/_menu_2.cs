@@ -172,7 +172,7 @@ public class _menu_2 : MonoBehaviour {
 				global.kody_ammo_plazmo=PlayerPrefs.GetInt("kody_ammo_plazmo");
 				global.kody_weapon_up=PlayerPrefs.GetInt("kody_weapon_up");
 				
-				global.eshly_ammo_9mm=PlayerPrefs.GetInt("eshly_ammo_9mm ");
+				global.eshly_ammo_9mm=PlayerPrefs.GetInt("eshly_ammo_9mm");
 				global.eshly_ammo_775=PlayerPrefs.GetInt("eshly_ammo_775");
 				global.eshly_ammo_plazmo=PlayerPrefs.GetInt("eshly_ammo_plazmo");
 				global.eshly_weapon_up=PlayerPrefs.GetInt("eshly_weapon_up");
