@@ -3,7 +3,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 
 namespace UnityEngine {
 
@@ -33,7 +32,7 @@ public sealed class GameObject : Object {
 		// that is no engine object gets an instance, and a GUIStyle takes its field's name.
 		if (c is MonoBehaviour)
 			foreach (var f in typeof(T).GetFields())
-				if (f.FieldType.IsClass && (f.FieldType.Attributes & TypeAttributes.Serializable) != 0 && !f.FieldType.IsArray && f.FieldType != typeof(string)
+				if (f.FieldType.IsClass && f.FieldType.IsDefined(typeof(SerializableAttribute), false) && !f.FieldType.IsArray && f.FieldType != typeof(string)
 						&& !typeof(Object).IsAssignableFrom(f.FieldType) && f.GetValue(c) == null) {
 					object value = Activator.CreateInstance(f.FieldType);
 					if (value is GUIStyle) ((GUIStyle)value).name = f.Name;

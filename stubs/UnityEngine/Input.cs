@@ -4,7 +4,7 @@ using System.Collections.Generic;
 
 namespace UnityEngine {
 
-public enum KeyCode { None, B, F, R, Z, Space, Return, Alpha1, Alpha2, Alpha3, Escape, LeftControl, LeftShift }
+public enum KeyCode { None, B, F, R, Z, Space, Alpha1, Alpha2, Alpha3, Escape, LeftControl, LeftShift }
 
 public static class Input {
 	// The mouse in GUI coordinates (origin top left).
