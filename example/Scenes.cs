@@ -76,7 +76,7 @@ public static class Scenes {
 		camera_upr upr = rig.AddComponent<camera_upr>();
 		upr.scale_ = 1;
 		
-		Box("terrain", "terra", 0, 0, new Vector3(100, 0.2f, 100), false).transform.position = new Vector3(0, 0, 0);
+		Box("terrain", "terra", 0, 0, new Vector3(100, 0, 100), false);
 		
 		Transform point1 = Thing("Point1", 2, -2).transform, point2 = Thing("Point2", -2, -2).transform;
 		Transform[] shots = new Transform[7];
