@@ -11,7 +11,7 @@ using UnityEngine;
 /// </summary>
 static class Program {
 	
-	const string Usage = "commands: size W H | pref KEY VALUE | frames N | click X Y | hold X Y | release | key NAME | down NAME | up NAME | move NAME X Y Z | screen | state";
+	const string Usage = "commands: size W H | pref KEY VALUE | frames N | click X Y | hold X Y | release | key NAME | down NAME | up NAME | move NAME X Y Z | set NAME FIELD VALUE | screen | state";
 	
 	static int Main(string[] args) {
 		CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
@@ -26,7 +26,7 @@ static class Program {
 			if (words.Length == 0) continue;
 			try {
 				Do(words);
-			} catch (Exception e) when (e is FormatException || e is IndexOutOfRangeException || e is ArgumentException || e is InvalidOperationException) {
+			} catch (Exception e) when (e is FormatException || e is IndexOutOfRangeException || e is ArgumentException || e is InvalidOperationException || e is InvalidCastException) {
 				Console.WriteLine("? " + line + " (" + Usage + ")");
 			}
 		}
@@ -63,6 +63,12 @@ static class Program {
 				string name = string.Join(" ", w.Skip(1).Take(w.Length - 4));
 				Engine.scene.First(g => g.name == name).transform.position = new Vector3(float.Parse(w[w.Length - 3]), float.Parse(w[w.Length - 2]), float.Parse(w[w.Length - 1]));
 				break;
+			case "set":
+				FieldInfo field = null;
+				MonoBehaviour script = Engine.scene.First(g => g.name == string.Join(" ", w.Skip(1).Take(w.Length - 3)))
+					.GetComponents<MonoBehaviour>().First(s => (field = s.GetType().GetField(w[w.Length - 2])) != null);
+				field.SetValue(script, Convert.ChangeType(w[w.Length - 1], field.FieldType));
+				break;
 			case "screen": foreach (Drawn d in GUI.drawn) Console.WriteLine(d); break;
 			case "state": State(); break;
 			default: throw new FormatException();
@@ -79,14 +85,16 @@ static class Program {
 			.Select(f => f.Name + "=" + f.GetValue(target)));
 	}
 	
-	/// <summary>global's fields, then each object with a script: its place, fields, animation and walk.</summary>
+	/// <summary>global's fields, the screen, then each object: its place, turn, material, fields, animation and walk.</summary>
 	static void State() {
 		Console.WriteLine("global: " + Fields(typeof(global), null));
+		Console.WriteLine("screen: " + Screen.width + "x" + Screen.height + (Screen.fullScreen ? " full screen" : " window"));
 		foreach (GameObject g in Engine.scene) {
-			MonoBehaviour[] scripts = g.GetComponents<MonoBehaviour>();
-			if (scripts.Length == 0) continue;
-			Console.WriteLine(g.name + " [" + g.tag + "] at " + g.transform.position);
-			foreach (MonoBehaviour s in scripts) Console.WriteLine("  " + s.GetType().Name + ": " + Fields(s.GetType(), s));
+			Vector3 turn = g.transform.eulerAngles;
+			Renderer renderer = g.GetComponent<Renderer>();
+			Console.WriteLine(g.name + " [" + g.tag + "] at " + g.transform.position + (turn != new Vector3(0, 0, 0) ? " turned " + turn : "")
+				+ (renderer ? " material " + renderer.sharedMaterial.name : "") + (g.activeSelf ? "" : " (inactive)"));
+			foreach (MonoBehaviour s in g.GetComponents<MonoBehaviour>()) Console.WriteLine("  " + s.GetType().Name + ": " + Fields(s.GetType(), s));
 			Animator animator = g.GetComponent<Animator>();
 			if (animator) Console.WriteLine("  Animator: " + string.Join(" ", animator.bools.Where(b => b.Value).Select(b => b.Key)));
 			NavMeshAgent agent = g.GetComponent<NavMeshAgent>();

@@ -44,9 +44,10 @@ public static class Scenes {
 		return menu;
 	}
 	
-	static GameObject Thing(string name, float x, float z) {
+	static GameObject Thing(string name, float x, float z, Transform parent = null) {
 		GameObject thing = new GameObject(name);
 		thing.transform.position = new Vector3(x, 0.1f, z);
+		thing.transform.parent = parent;
 		return thing;
 	}
 	
@@ -61,8 +62,9 @@ public static class Scenes {
 	
 	/// <summary>
 	/// lvl_1, seen from a camera looking straight down: 38.4 pixels a unit on a 1024x768 screen, x to
-	/// the right and z up the screen. The heroes' own colliders are named Capsule1-3, so the capsule
-	/// that is clicked is the hero's body.
+	/// the right and z up the screen. The camera is a child of the rig, so it moves and turns with it.
+	/// The heroes' own colliders are named Capsule1-3, so the capsule that is clicked is the hero's
+	/// body; their weapons, rings, selectors and followers' places are children of the hero.
 	/// </summary>
 	static void Level() {
 		GameObject cam = Thing("Main Camera", 0, 0);
@@ -75,10 +77,10 @@ public static class Scenes {
 		rig.AddComponent<AudioSource>();
 		camera_upr upr = rig.AddComponent<camera_upr>();
 		upr.scale_ = 1;
+		cam.transform.parent = rig.transform;
 		
 		Box("terrain", "terra", 0, 0, new Vector3(100, 0, 100), false);
 		
-		Transform point1 = Thing("Point1", 2, -2).transform, point2 = Thing("Point2", -2, -2).transform;
 		Transform[] shots = new Transform[7];
 		string[] shotNames = { "PistolBulletPrefab", "plazma_piu", "ScarabBulletPrefab", "sound_piu_piu", "sound_plazma_piu", "sound_ye_piu", "blood_red" };
 		for (int i = 0; i < shots.Length; i++) shots[i] = Engine.Prefab(shotNames[i]).transform;
@@ -97,10 +99,10 @@ public static class Scenes {
 			hero.animator_ = body.AddComponent<Animator>();
 			hero.hero_point = hero._target = Thing("hero_point_" + n, startX[i], startZ[i]).transform;
 			hero.Pistol = hero.res_time_dot = body.transform;
-			hero.weapon_Pistol = Thing("weapon_Pistol" + n, startX[i], startZ[i]);
-			hero.weapon_Usi = Thing("weapon_Usi" + n, startX[i], startZ[i]);
-			hero.weapon_Scarabey = Thing("weapon_Scarabey" + n, startX[i], startZ[i]);
-			hero.weapon_Plazmogun = Thing("weapon_Plazmogun" + n, startX[i], startZ[i]);
+			hero.weapon_Pistol = Thing("weapon_Pistol" + n, startX[i], startZ[i], body.transform);
+			hero.weapon_Usi = Thing("weapon_Usi" + n, startX[i], startZ[i], body.transform);
+			hero.weapon_Scarabey = Thing("weapon_Scarabey" + n, startX[i], startZ[i], body.transform);
+			hero.weapon_Plazmogun = Thing("weapon_Plazmogun" + n, startX[i], startZ[i], body.transform);
 			hero.PistolBulletPrefab = shots[0];
 			hero.plazma_piu = shots[1];
 			hero.ScarabBulletPrefab = shots[2];
@@ -108,17 +110,24 @@ public static class Scenes {
 			hero.sound_plazma_piu = shots[4];
 			hero.sound_ye_piu = shots[5];
 			hero.blood_red = shots[6];
-			hero.Point1 = point1;
-			hero.Point2 = point2;
 			cel ring = body.AddComponent<cel>();
 			ring.num_pers = n;
-			ring.kolco = Thing("cel_ring" + n, startX[i], startZ[i]);
+			ring.kolco = Thing("cel_ring" + n, startX[i], startZ[i], body.transform);
 			
-			selectors[i] = Thing("Selector" + n, startX[i], startZ[i]);
+			selectors[i] = Thing("Selector" + n, startX[i], startZ[i], body.transform);
 			Activ_GO look = selectors[i].AddComponent<Activ_GO>();
 			look.materials = new[] { (Material)Placeholder(typeof(Material), "materials[0]"), (Material)Placeholder(typeof(Material), "materials[1]") };
 			selectors[i].AddComponent<Renderer>().sharedMaterial = look.materials[0];
 		}
+		// Two places beside each hero, 2 units to either side, for its two followers: a follower's
+		// Point1 is beside the lower-numbered other hero, its Point2 beside the higher-numbered one.
+		for (int f = 0; f < 3; f++)
+			for (int l = 0; l < 3; l++) {
+				int other = 3 - l - f;
+				if (l == f) continue;
+				Transform place = Thing("place" + (l + 1) + "_" + (f + 1), startX[l] + (f < other ? -2 : 2), startZ[l], heroes[l].transform).transform;
+				if (l < other) heroes[f].Point1 = place; else heroes[f].Point2 = place;
+			}
 		foreach (hero_go hero in heroes) {
 			hero.Hero1 = heroes[0].transform;
 			hero.Hero2 = heroes[1].transform;

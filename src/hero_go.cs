@@ -434,8 +434,9 @@ animator_.SetBool("run", false);
 	   if(!dognat && @global.dognat_g) dognat = @global.dognat_g;
 	   
 	   // The shared button flags stay raised for about 55 frames so every hero's Update sees them,
-	   // then get cleared. All three flags share one counter, so two flags raised together run out
-	   // sooner.
+	   // then get cleared. Each hero's counter restarts while none is raised, so every press counts
+	   // from 0. All three flags share one counter, so two flags raised together run out sooner.
+	   if(@global.dognat_g != av && @global.reload_all_g != av && @global.reload_g != av) time_button = 0;
 	   if(time_button > 55 && @global.dognat_g == av) {
 		   @global.dognat_g = false;
 		   time_button = 0;
@@ -974,7 +975,7 @@ animator_.SetBool("run", false);
 		  animator_.SetBool("Die", true);
 		  
 		  // Revival needs some hero alive, no hero attacking, and a living teammate within 2
-		  // units. yes_res is never reset by moving away; only the outer else clears it.
+		  // units. yes_res is cleared when the revival completes and by the outer else.
 		  if(@global.hp_kody > 0 || @global.hp_eshly > 0 || @global.hp_mike > 0){
 		  
 		  if(!@global.act_kody && !@global.act_eshly && !@global.act_mike){
@@ -1036,6 +1037,7 @@ animator_.SetBool("run", false);
 		
 	
 		 IsSaving = true;
+		 yes_res = false;
 		 
 		 }
 		 

@@ -136,6 +136,10 @@ public class LevelTests {
 		int rounds = mike.zapas + mike.magazin + mike.ochered;
 		Play.Click("button_reload_all");
 		Assert.Equal(new[] { rounds, 0, 0 }, new[] { mike.zapas, mike.magazin, mike.ochered });
+		Play.Frames(160);
+		Assert.All(new[] { kody, eshly, mike }, h => Assert.True(h.magazin + h.ochered > 0));
+		Play.Click("button_reload_all");
+		Assert.All(new[] { kody, eshly, mike }, h => Assert.Equal(0, h.magazin + h.ochered));
 	}
 	
 	[Fact]
@@ -152,18 +156,20 @@ public class LevelTests {
 	}
 	
 	[Fact]
-	public void L6_followers_go_to_their_point_on_F_or_the_button() {
+	public void L6_followers_reach_the_active_hero_on_F_or_the_button() {
 		Level();
-		Transform point1 = Play.Thing("Point1").transform;
+		Transform kody = Play.Thing("Capsule1").transform;
+		Play.ClickWorld(-9, 9);
+		Play.Frames(240);
 		Play.Key(KeyCode.F);
-		Assert.Equal(point1.position, Play.Hero(2).hero_point.position);
-		Assert.Equal(point1.position, Play.Hero(3).hero_point.position);
-		Assert.Equal(new Vector3(0, 0.1f, 0), Play.Hero(1).hero_point.position);
-		Play.Move("Point1", 3, -3);
-		Play.Click("button_to_ME");
-		Assert.Equal(point1.position, Play.Hero(2).hero_point.position);
+		Assert.Equal(Play.Hero(2).Point1.position, Play.Hero(2).hero_point.position);
+		Play.Frames(300);
+		Assert.All(new[] { 2, 3 }, n => Assert.True(Vector3.Distance(Play.Thing("Capsule" + n).transform.position, kody.position) < 3));
+		Play.ClickWorld(-3, 5);
 		Play.Frames(120);
-		Assert.Equal(point1.position, Play.Thing("Capsule3").transform.position);
+		Play.Click("button_to_ME");
+		Play.Frames(240);
+		Assert.All(new[] { 2, 3 }, n => Assert.Equal(Play.Hero(n).Point1.position, Play.Thing("Capsule" + n).transform.position));
 	}
 	
 	[Fact]
@@ -173,7 +179,7 @@ public class LevelTests {
 		Play.Move("Capsule3", -2, -12);
 		Play.Frames(2);
 		Assert.True(Play.Hero(2).dognat && Play.Hero(3).dognat);
-		Assert.Equal(Play.Thing("Point1").transform.position, Play.Hero(3).GetComponent<NavMeshAgent>().destination);
+		Assert.Equal(Play.Hero(3).Point1.position, Play.Hero(3).GetComponent<NavMeshAgent>().destination);
 		Play.Frames(240);
 		Assert.False(Play.Hero(2).dognat || Play.Hero(3).dognat);
 		Assert.True(Vector3.Distance(Play.Thing("Capsule2").transform.position, Play.Thing("Capsule1").transform.position) < 3);
@@ -214,6 +220,10 @@ public class LevelTests {
 		Assert.Equal("Player", eshly.tag);
 		Assert.Equal(75 / 4, eshly.Health);
 		Assert.True(eshly.IsSaving);
+		Play.Move("Capsule2", 6, -6);
+		eshly.Health = 0;
+		Play.Frames(190);
+		Assert.Equal("Dead", eshly.tag);
 		foreach (int n in new[] { 1, 2, 3 }) Play.Hero(n).Health = 0;
 		Play.Frames(170);
 		Assert.Equal("lvl_1", Application.loadedLevelName);

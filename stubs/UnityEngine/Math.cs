@@ -58,6 +58,9 @@ public struct Quaternion {
 	public Vector3 eulerAngles {
 		get {
 			double sinX = Math.Max(-1, Math.Min(1, -2 * (y * z - w * x)));
+			// Looking straight up or down only the sum or difference of y and z is known: z is 0.
+			if (Math.Abs(sinX) > 0.9999)
+				return new Vector3(Degrees(Math.Asin(sinX)), Degrees(Math.Atan2(2 * (x * y - w * z) * sinX, 1 - 2 * (y * y + z * z))), 0);
 			return new Vector3(Degrees(Math.Asin(sinX)),
 				Degrees(Math.Atan2(2 * (x * z + w * y), 1 - 2 * (x * x + y * y))),
 				Degrees(Math.Atan2(2 * (x * y + w * z), 1 - 2 * (x * x + z * z))));

@@ -1,12 +1,30 @@
-// Stand-in for the Unity engine: position and rotation of a scene object, without parents or scale.
-// Only what the game's scripts call, done simply; it is not Unity's own code.
+// Stand-in for the Unity engine: position and rotation of a scene object, following its parent's,
+// without scale. Only what the game's scripts and their host call, done simply; it is not Unity's
+// own code.
 using System;
 
 namespace UnityEngine {
 
 public class Transform : Component {
-	public Vector3 position;
-	public Quaternion rotation = Quaternion.identity;
+	Transform up;
+	Vector3 localPosition;
+	Quaternion localRotation = Quaternion.identity;
+
+	/// <summary>The transform this one moves and turns with; setting it keeps the world place.</summary>
+	public Transform parent {
+		get { return up; }
+		set { Vector3 p = position; Quaternion r = rotation; up = value; position = p; rotation = r; }
+	}
+
+	public Vector3 position {
+		get { return up == null ? localPosition : up.position + up.rotation * localPosition; }
+		set { localPosition = up == null ? value : up.rotation.Inverse() * (value - up.position); }
+	}
+
+	public Quaternion rotation {
+		get { return up == null ? localRotation : up.rotation * localRotation; }
+		set { localRotation = up == null ? value : up.rotation.Inverse() * value; }
+	}
 
 	public Vector3 eulerAngles {
 		get { return rotation.eulerAngles; }
