@@ -99,7 +99,7 @@ public class _menu_2 : MonoBehaviour {
 				global.coint=0;
 				global.point=0;	
 				global.hp_kody=100;
-				global.hp_eshly=100;
+				global.hp_eshly=75;
 				global.hp_mike=100;
 				
 				global.max_hp_kody=100;

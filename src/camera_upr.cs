@@ -102,11 +102,10 @@ void Update () {
 
 	// ScreenScale moves by 0.1 per frame toward a size where a 1024 x 773 layout fits the screen.
 	// It shrinks while the height is under 773*ScreenScale and grows only when both sides have
-	// room, so after a resize it settles over several frames.
+	// room for the next step, so after a resize it settles over several frames.
 	if (Screen.height<773*ScreenScale) ScreenScale-=0.1f;
-	if (Screen.height>773*ScreenScale && Screen.width >1024*ScreenScale) ScreenScale+=0.1f;
-	// This width check runs after the grow step, so on a narrow screen it can cancel that step in
-	// the same frame. The scale then keeps stepping down until 1024*ScreenScale fits the width.
+	if (Screen.height>773*(ScreenScale+0.1f) && Screen.width >1024*(ScreenScale+0.1f)) ScreenScale+=0.1f;
+	// The scale keeps stepping down until 1024*ScreenScale fits the width.
 	if (Screen.width<1024*ScreenScale) ScreenScale-=0.1f;
 	
 	
@@ -167,26 +166,26 @@ if (global.open_shop==false && global.open_menu==false){
 				
 				
 					// Barrels use the same attack flag as enemies but set bochka_cel_ instead of
-					// agresor_cel_. A click on an enemy can therefore be followed in the same
-					// frame by the barrel branch setting atake_ back to false for the same hero.
+					// agresor_cel_. Their else leaves the flag alone on an enemy click, which the
+					// branches above have already handled.
 					if (cur_Num==5 && global.hero_activ==1) {
 					if (Input.GetMouseButtonDown(0)){
 										hero_1_go.GetComponent<hero_go>().atake_=true;
 					hero_1_go.GetComponent<hero_go>().bochka_cel_=hit.transform;
 					}
-					}else if (Input.GetMouseButtonDown(0)) hero_1_go.GetComponent<hero_go>().atake_=false;
+					}else if (cur_Num!=2 && Input.GetMouseButtonDown(0)) hero_1_go.GetComponent<hero_go>().atake_=false;
 					
 					if (cur_Num==5 && global.hero_activ==2) {
 					if (Input.GetMouseButtonDown(0)){	hero_2_go.GetComponent<hero_go>().atake_=true;
 					hero_2_go.GetComponent<hero_go>().bochka_cel_=hit.transform;
 					}
-				}else if (Input.GetMouseButtonDown(0)) hero_2_go.GetComponent<hero_go>().atake_=false;
+				}else if (cur_Num!=2 && Input.GetMouseButtonDown(0)) hero_2_go.GetComponent<hero_go>().atake_=false;
 					
 					if (cur_Num==5 && global.hero_activ==3) {
 					if (Input.GetMouseButtonDown(0)){		hero_3_go.GetComponent<hero_go>().atake_=true;
 					hero_3_go.GetComponent<hero_go>().bochka_cel_=hit.transform;
 					}
-				}else if (Input.GetMouseButtonDown(0)) hero_3_go.GetComponent<hero_go>().atake_=false;
+				}else if (cur_Num!=2 && Input.GetMouseButtonDown(0)) hero_3_go.GetComponent<hero_go>().atake_=false;
 				
 				
 				
@@ -236,10 +235,10 @@ if (global.open_shop==false && global.open_menu==false){
 					
 				if (Input.GetMouseButtonDown(0)){
 				
-				 // This is the same as mousePosition.y > 91.2, in unscaled pixels. It leaves out a
-				 // bottom strip where the hero portraits are drawn, so a click on a portrait does
-				 // not also send the hero there.
-				 if (Screen.height-91.2f > Screen.height-Input.mousePosition.y){
+				 // This is the same as mousePosition.y > 91.2*ScreenScale*UiScale, the height at
+				 // which the hero portraits are drawn. It leaves out that bottom strip, so a click
+				 // on a portrait does not also send the hero there.
+				 if (Screen.height-91.2f*ScreenScale*UiScale > Screen.height-Input.mousePosition.y){
 					
 					if (hit.collider.CompareTag("terra") && global.hero_activ==1 && global.hp_kody>0) hero_point_1.position=hit.point;
 					if (hit.collider.CompareTag("terra") && global.hero_activ==2 && global.hp_eshly>0) hero_point_2.position=hit.point;
@@ -420,15 +419,14 @@ GUI.DrawTexture (new Rect ((Screen.width/2)+(175*ScreenScale*UiScale), Screen.he
 			
 			if (GUI.Button (new Rect ((Screen.width/2)+(235*scale_*ScreenScale), (Screen.height/2)-(175*scale_*ScreenScale), 122*scale_*ScreenScale, 106*scale_*ScreenScale), "", button_revers )) {
 			
-			// Restarting lvl_1 restores the starting squad: 100/100, 100/75 and 100/150 HP, the
-			// base ammo counts, and weapon tier 1 for each hero. The second hero starts with more
-			// HP than its maximum, so its bar is drawn wider than full.
+			// Restarting lvl_1 restores the starting squad: 100/100, 75/75 and 100/150 HP, the
+			// base ammo counts, and weapon tier 1 for each hero.
 			if(Application.loadedLevelName=="lvl_1"){
 			global.hero_activ=1;
 			global.coint=0;
 			global.point=0;
 			global.hp_kody=100;
-			global.hp_eshly=100;
+			global.hp_eshly=75;
 			global.hp_mike=100;
 			global.max_hp_kody=100;
 			global.max_hp_eshly=75;

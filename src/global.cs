@@ -15,7 +15,7 @@ public class global {
 	public static int coint;
 	public static int point;
 	public static int hp_kody=100;
-	public static int hp_eshly=100;
+	public static int hp_eshly=75;
 	public static int hp_mike=100;
 	public static int max_hp_kody=100;
 	public static int max_hp_eshly=75;

@@ -536,7 +536,7 @@ animator_.SetBool("run", false);
 	 
 	 
 	 
-	 // A weapon change, or a pickup that sets new_weapon, reloads the weapon table below. That
+	 // A weapon change, and the first frame, reload the weapon table below. That
 	 // empties the magazine and the burst and takes zapas from the matching reserve, so rounds
 	 // already loaded are lost unless a reload has returned them.
 	 if(weapon_int != old_weapon) new_weapon = true;
@@ -1078,77 +1078,67 @@ animator_.SetBool("run", false);
 
 	
 		// A bought ammo pack goes into zapas when the matching weapon is held, otherwise into the
-		// shared reserve. Setting new_weapon reloads the table, which empties the magazine and
-		// burst. The flag is cleared so the pack counts once.
+		// hero's reserve, as a pickup does. The flag is cleared so the pack counts once.
 		if(@global.kody_ammo_9mm_up && Health > 0 && hero_number == 1){
 		if(weapon_int == 1  || weapon_int == 2) zapas += 100;
-		else @global.kody_ammo_9mm += 100;
+		else ammo_9mm += 100;
 		
-		new_weapon = true;
 		@global.kody_ammo_9mm_up = false;
 		}
 		
 		if(@global.eshly_ammo_9mm_up && Health > 0 && hero_number == 2){
 		if(weapon_int == 1  || weapon_int == 2) zapas += 100;
-		else @global.eshly_ammo_9mm += 100;
+		else ammo_9mm += 100;
 		
-		new_weapon = true;
 		@global.eshly_ammo_9mm_up = false;
 		}
 		
 				if(@global.mike_ammo_9mm_up && Health > 0 && hero_number == 3){
 		if(weapon_int == 1  || weapon_int == 2) zapas += 100;
-		else @global.mike_ammo_9mm += 100;
+		else ammo_9mm += 100;
 		
-		new_weapon = true;
 		@global.mike_ammo_9mm_up = false;
 		}
 		
 				if(@global.kody_ammo_775_up && Health > 0 && hero_number == 1){
 		if(weapon_int == 3) zapas += 100;
-		else @global.kody_ammo_775 += 100;
+		else Ammo775 += 100;
 		
-		new_weapon = true;
 		@global.kody_ammo_775_up = false;
 		}
 		
 				if(@global.eshly_ammo_775_up && Health > 0 && hero_number == 2){
 		if(weapon_int == 3 ) zapas += 100;
-		else @global.eshly_ammo_775 += 100;
+		else Ammo775 += 100;
 		
-		new_weapon = true;
 		@global.eshly_ammo_775_up = false;
 		}
 		
 				if(@global.mike_ammo_775_up && Health > 0 && hero_number == 3){
 		if(weapon_int == 3) zapas += 100;
-		else @global.mike_ammo_775 += 100;
+		else Ammo775 += 100;
 		
-		new_weapon = true;
 		@global.mike_ammo_775_up = false;
 		}
 		
 				if(@global.kody_ammo_plazmo_up && Health > 0 && hero_number == 1){
-		if(weapon_int == 3) zapas += 100;
-		else @global.kody_ammo_plazmo += 100;
+		if(weapon_int == 4) zapas += 100;
+		else ammo_plazmo += 100;
 		
-		new_weapon = true;
 		@global.kody_ammo_plazmo_up = false;
 		}
 		
 				if(@global.eshly_ammo_plazmo_up && Health > 0 && hero_number == 2){
-		if(weapon_int == 3 ) zapas += 100;
-		else @global.eshly_ammo_plazmo += 100;
+		if(weapon_int == 4) zapas += 100;
+		else ammo_plazmo += 100;
 		
-		new_weapon = true;
 		@global.eshly_ammo_plazmo_up = false;
 		}
 		
 				if(@global.mike_ammo_plazmo_up && Health > 0 && hero_number == 3){
-		if(weapon_int == 3) zapas += 100;
-		else @global.mike_ammo_plazmo += 100;
+		if(weapon_int == 4) zapas += 100;
+		else ammo_plazmo += 100;
 		
-		new_weapon = true;
 		@global.mike_ammo_plazmo_up = false;
 		}
 		

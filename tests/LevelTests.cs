@@ -72,12 +72,20 @@ public class LevelTests {
 		Assert.Equal(new Vector3(0, 0.1f, 0), point.position);
 		Play.Click(500, Screen.height - 150);
 		Assert.NotEqual(new Vector3(0, 0.1f, 0), point.position);
+		Vector3 before = point.position;
+		Rect portrait = Play.Drawn("button_hero").rect;
+		Play.Click(portrait.x + 5, portrait.y + 5);
+		Assert.Equal(before, point.position);
 	}
 	
 	[Fact]
 	public void L4_clicked_enemy_is_shot_until_its_hp_is_gone() {
 		Level();
-		Play.ClickWorld(8, 6);
+		Vector3 enemy = Camera.main.WorldToScreenPoint(new Vector3(8, 0, 6));
+		Input.Click(enemy.x, Screen.height - enemy.y);
+		Play.Frames(1);
+		Assert.True(global.act_kody);
+		Play.Frames(1);
 		hero_go hero = Play.Hero(1);
 		Assert.Same(Play.Thing("agresor").transform, hero.agressor_cel_);
 		Assert.Equal(1, Play.Script<agresor>().index);
@@ -204,6 +212,18 @@ public class LevelTests {
 		Assert.Equal(Play.Thing("aparat").transform.position, hero.hero_point.position);
 		Play.Frames(120);
 		Assert.True(hero.animator_.GetBool("hit"));
+	}
+	
+	[Fact]
+	public void L7_a_bought_ammo_pack_adds_to_the_held_weapon_or_its_reserve() {
+		Play.Start("lvl_1");
+		global.eshly_weapon_up = 4;
+		Play.Frames(160);
+		hero_go kody = Play.Hero(1), eshly = Play.Hero(2);
+		int[] before = { global.kody_ammo_9mm + 100, global.kody_ammo_775 + 100, kody.magazin + kody.ochered, global.eshly_ammo_plazmo + 100, eshly.magazin + eshly.ochered };
+		global.kody_ammo_9mm_up = global.kody_ammo_775_up = global.eshly_ammo_plazmo_up = true;
+		Play.Frames(3);
+		Assert.Equal(before, new[] { global.kody_ammo_9mm, global.kody_ammo_775, kody.magazin + kody.ochered, global.eshly_ammo_plazmo, eshly.magazin + eshly.ochered });
 	}
 	
 	[Fact]

@@ -67,7 +67,7 @@ public class MenuTests {
 		global.hero_activ = 3;
 		Play.Click("new_game_");
 		Assert.Equal("muvik_1", Application.loadedLevelName);
-		Assert.Equal(new[] { 1, 0, 0, 100, 100, 100, 100, 75, 150 }, new[] { global.hero_activ, global.coint, global.point, global.hp_kody, global.hp_eshly, global.hp_mike, global.max_hp_kody, global.max_hp_eshly, global.max_hp_mike });
+		Assert.Equal(new[] { 1, 0, 0, 100, 75, 100, 100, 75, 150 }, new[] { global.hero_activ, global.coint, global.point, global.hp_kody, global.hp_eshly, global.hp_mike, global.max_hp_kody, global.max_hp_eshly, global.max_hp_mike });
 		Assert.Equal(new[] { 150, 90, 51, 1, 1 }, new[] { global.mike_ammo_9mm, global.mike_ammo_775, global.mike_ammo_plazmo, global.eshly_weapon_up, global.kody_weapon_int });
 		Assert.Equal(0, global.total_shot);
 	}
