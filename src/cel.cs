@@ -9,7 +9,7 @@ public class cel : MonoBehaviour {
 
     public virtual void Update() {
         // The ring shows only while global.hero_activ equals this num_pers.
-        if (@global.hero_activ == this.num_pers) this.kolco.SetActive(true); else this.kolco.SetActive(false);
+        if (global.hero_activ == this.num_pers) this.kolco.SetActive(true); else this.kolco.SetActive(false);
     }
 
     public virtual void Main() {

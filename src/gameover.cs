@@ -23,7 +23,7 @@ public class gameover : MonoBehaviour {
         // settles near 1.9 to 2.0.
         if (!(Screen.height >= 369 * this.scale_2)) this.scale_2 -= 0.1f;
         if (!(Screen.height <= 369 * this.scale_2)) this.scale_2 += 0.1f;
-        @global.gl_scale = this.scale_2;
+        global.gl_scale = this.scale_2;
         this._time -= Time.deltaTime;
         // Returns to name_to once the 10-second countdown goes negative; anyKey below leaves on a
         // press too.

@@ -163,7 +163,7 @@ using UnityEngine;
 		 
 		 // While the shop or menu is open, the HUD drops to depth -1 so those windows stay
 		 // clickable.
-		 if(@global.open_shop || @global.open_menu) GUI.depth = -1;
+		 if(global.open_shop || global.open_menu) GUI.depth = -1;
 		 else GUI.depth = -20000;
 		 
 		 
@@ -185,10 +185,10 @@ using UnityEngine;
 				 // Only hero 1 draws the shared "follow me" and "reload all" buttons, so each is
 				 // drawn once.
 				 if(GUI.Button (new Rect(0,Screen.height-281*GuiScale,128*GuiScale,128*GuiScale), string.Empty, button_to_ME)) 
-		 @global.dognat_g = true;
+		 global.dognat_g = true;
 		 
 				if(GUI.Button (new Rect(Screen.width-110*GuiScale,Screen.height-281*GuiScale,128*GuiScale,128*GuiScale), string.Empty, button_reload_all)) 
-		 @global.reload_all_g = true;
+		 global.reload_all_g = true;
 		}
 	
 		
@@ -224,7 +224,7 @@ HudScale = 1.6f;
 		 
 		 
 		 // Health as set in the Inspector becomes the maximum, and the same value is published to
-		 // this hero's @global slot.
+		 // this hero's global slot.
 		 max_hp = Health;
 		 
 
@@ -245,42 +245,42 @@ HudScale = 1.6f;
 		 
 		 
 		  if(hero_number == 1){
-		 @global.max_hp_kody = max_hp;
-		 @global.hp_kody = Health;
+		 global.max_hp_kody = max_hp;
+		 global.hp_kody = Health;
 		 
 		// Ammo and weapon choice come from the shared slots, so they carry over between scenes.
-		ammo_9mm = @global.kody_ammo_9mm;
-		 Ammo775 = @global.kody_ammo_775;
-		ammo_plazmo = @global.kody_ammo_plazmo;
+		ammo_9mm = global.kody_ammo_9mm;
+		 Ammo775 = global.kody_ammo_775;
+		ammo_plazmo = global.kody_ammo_plazmo;
 		
-		weapon_up = @global.kody_weapon_up;
+		weapon_up = global.kody_weapon_up;
 		weapon_int = weapon_up;
 		
 		 
 		 }
 		 
 		 if(hero_number == 2){
-		 @global.hp_eshly = Health;
-		 		 @global.max_hp_eshly = max_hp;
+		 global.hp_eshly = Health;
+		 		 global.max_hp_eshly = max_hp;
 		 
-		ammo_9mm = @global.eshly_ammo_9mm;
-		 Ammo775 = @global.eshly_ammo_775;
-		ammo_plazmo = @global.eshly_ammo_plazmo;
+		ammo_9mm = global.eshly_ammo_9mm;
+		 Ammo775 = global.eshly_ammo_775;
+		ammo_plazmo = global.eshly_ammo_plazmo;
 		
-		weapon_up = @global.eshly_weapon_up;
+		weapon_up = global.eshly_weapon_up;
 		weapon_int = weapon_up;
 		 }
 		 
 		  if(hero_number == 3){
 		  		 
-		@global.max_hp_mike = max_hp;
-			 @global.hp_mike = Health;
+		global.max_hp_mike = max_hp;
+			 global.hp_mike = Health;
 			  
-			ammo_9mm = @global.mike_ammo_9mm;
-		 Ammo775 = @global.mike_ammo_775;
-		ammo_plazmo = @global.mike_ammo_plazmo;
+			ammo_9mm = global.mike_ammo_9mm;
+		 Ammo775 = global.mike_ammo_775;
+		ammo_plazmo = global.mike_ammo_plazmo;
 		
-		weapon_up = @global.mike_weapon_up;
+		weapon_up = global.mike_weapon_up;
 		weapon_int = weapon_up;
 		 }
 		 
@@ -307,7 +307,7 @@ HudScale = 1.6f;
 		 if(Health <= 0 &&  gameObject.tag == "Player"){
 		 count_die++;
 		
-		 @global.total_dead++;
+		 global.total_dead++;
 		 }
 	 
 	 	 
@@ -340,44 +340,44 @@ HudScale = 1.6f;
 
 	 	 	   
 	 if(hero_number == 1){
-	 @global.max_hp_kody = max_hp;
-	 @global.hp_kody = Health;
+	 global.max_hp_kody = max_hp;
+	 global.hp_kody = Health;
 	 
-		@global.kody_ammo_9mm = ammo_9mm;
-		@global.kody_ammo_775 = Ammo775;
-		@global.kody_ammo_plazmo = ammo_plazmo;
+		global.kody_ammo_9mm = ammo_9mm;
+		global.kody_ammo_775 = Ammo775;
+		global.kody_ammo_plazmo = ammo_plazmo;
 		
-		weapon_up = @global.kody_weapon_up;
+		weapon_up = global.kody_weapon_up;
 		
 	 }
 	 
 	 if(hero_number == 2){
-	 @global.hp_eshly = Health;
-	@global.max_hp_eshly = max_hp;
+	 global.hp_eshly = Health;
+	global.max_hp_eshly = max_hp;
 	 
-	@global.eshly_ammo_9mm = ammo_9mm;
-		@global.eshly_ammo_775 = Ammo775;
-		@global.eshly_ammo_plazmo = ammo_plazmo;
+	global.eshly_ammo_9mm = ammo_9mm;
+		global.eshly_ammo_775 = Ammo775;
+		global.eshly_ammo_plazmo = ammo_plazmo;
 		
-		weapon_up = @global.eshly_weapon_up;
+		weapon_up = global.eshly_weapon_up;
 	 }
 	 
 	  if(hero_number == 3){
 	  	   
-	@global.max_hp_mike = max_hp;
-	 @global.hp_mike = Health;
+	global.max_hp_mike = max_hp;
+	 global.hp_mike = Health;
 	  
-	@global.mike_ammo_9mm = ammo_9mm;
-		@global.mike_ammo_775 = Ammo775;
-		@global.mike_ammo_plazmo = ammo_plazmo;
+	global.mike_ammo_9mm = ammo_9mm;
+		global.mike_ammo_775 = Ammo775;
+		global.mike_ammo_plazmo = ammo_plazmo;
 		
-		weapon_up = @global.mike_weapon_up;
+		weapon_up = global.mike_weapon_up;
 	 }
 	 
 		
-		 if(hero_number == 1) @global.act_kody = atake_;
-		 if(hero_number == 2) @global.act_eshly = atake_;
-		 if(hero_number == 3) @global.act_mike = atake_;
+		 if(hero_number == 1) global.act_kody = atake_;
+		 if(hero_number == 2) global.act_eshly = atake_;
+		 if(hero_number == 3) global.act_mike = atake_;
 	 	
 
 
@@ -385,32 +385,32 @@ HudScale = 1.6f;
 		
 		  
  
-				 if(@global.hero_activ == 1){
+				 if(global.hero_activ == 1){
  // Followers start chasing when a teammate is more than 10 units from the active hero and stop
  // within 3. The gap gives hysteresis so they don't toggle every frame.
  if(Vector3.Distance (Hero2.position, Hero1.transform.position) > 10 || Vector3.Distance (Hero3.position, Hero1.transform.position) > 10)  dognat = true;  
  if(Vector3.Distance (Hero2.position, Hero1.transform.position) < 3 || Vector3.Distance (Hero3.position, Hero1.transform.position) < 3)  dognat = false; 
 			 }
 			 
-					 if(@global.hero_activ == 2){
+					 if(global.hero_activ == 2){
  	if(Vector3.Distance (Hero1.position, Hero2.transform.position) > 10 || Vector3.Distance (Hero3.position, Hero2.transform.position) > 10)  dognat = true;  
  	if(Vector3.Distance (Hero1.position, Hero2.transform.position) < 3 || Vector3.Distance (Hero3.position, Hero2.transform.position) < 3)  dognat = false; 
 			 }
 			 
-					 if(@global.hero_activ == 3){
+					 if(global.hero_activ == 3){
 			 	if(Vector3.Distance (Hero2.position, Hero3.transform.position) > 10 || Vector3.Distance (Hero1.position, Hero3.transform.position) > 10)  dognat = true;  
  	if(Vector3.Distance (Hero2.position, Hero3.transform.position) < 3 || Vector3.Distance (Hero1.position, Hero3.transform.position) < 3)  dognat = false; 
 			 }
 		
 		// The active hero never chases; it only follows _target.
-		if(hero_number == 1 && @global.hero_activ == 1) dognat = false;
-		if(hero_number == 2 && @global.hero_activ == 2) dognat = false;
-		if(hero_number == 3 && @global.hero_activ == 3) dognat = false;
+		if(hero_number == 1 && global.hero_activ == 1) dognat = false;
+		if(hero_number == 2 && global.hero_activ == 2) dognat = false;
+		if(hero_number == 3 && global.hero_activ == 3) dognat = false;
 		
 	if(used_a) {
-	if(hero_number == 1 && @global.hero_activ == 1) animator_.SetBool("hit", true);
-if(hero_number == 2 && @global.hero_activ == 2) animator_.SetBool("hit", true);
-if(hero_number == 3 && @global.hero_activ == 3) animator_.SetBool("hit", true);
+	if(hero_number == 1 && global.hero_activ == 1) animator_.SetBool("hit", true);
+if(hero_number == 2 && global.hero_activ == 2) animator_.SetBool("hit", true);
+if(hero_number == 3 && global.hero_activ == 3) animator_.SetBool("hit", true);
 animator_.SetBool("idle", false);
 animator_.SetBool("run", false);
 		 animator_.SetBool("Shot_p", false);
@@ -431,44 +431,44 @@ animator_.SetBool("run", false);
 	 dognat = true;
 	 }
 	 
-	   if(!dognat && @global.dognat_g) dognat = @global.dognat_g;
+	   if(!dognat && global.dognat_g) dognat = global.dognat_g;
 	   
 	   // The shared button flags stay raised for about 55 frames so every hero's Update sees them,
 	   // then get cleared. Each hero's counter restarts while none is raised, so every press counts
 	   // from 0. All three flags share one counter, so two flags raised together run out sooner.
-	   if(@global.dognat_g != av && @global.reload_all_g != av && @global.reload_g != av) time_button = 0;
-	   if(time_button > 55 && @global.dognat_g == av) {
-		   @global.dognat_g = false;
+	   if(global.dognat_g != av && global.reload_all_g != av && global.reload_g != av) time_button = 0;
+	   if(time_button > 55 && global.dognat_g == av) {
+		   global.dognat_g = false;
 		   time_button = 0;
 		   }
-	   else if(@global.dognat_g == av) time_button++;
+	   else if(global.dognat_g == av) time_button++;
 			   
-			   	   if(time_button > 55 && @global.reload_all_g == av) {
-		   @global.reload_all_g = false;
+			   	   if(time_button > 55 && global.reload_all_g == av) {
+		   global.reload_all_g = false;
 		   time_button = 0;
 		   }
-	   else if(@global.reload_all_g == av) time_button++;
+	   else if(global.reload_all_g == av) time_button++;
 	   
-	     if(time_button > 55 && @global.reload_g == av) {
-		   @global.reload_g = false;
+	     if(time_button > 55 && global.reload_g == av) {
+		   global.reload_g = false;
 		   time_button = 0;
 		   }
-	   else if(@global.reload_g == av) time_button++;
+	   else if(global.reload_g == av) time_button++;
 
 	if(dognat){
 	
 	
-	 if(hero_number == 1 && @global.hero_activ == 1) {
+	 if(hero_number == 1 && global.hero_activ == 1) {
 	 _agent.SetDestination(_target.position);
 			_agent.stoppingDistance = 0;
 			_agent.speed = 4.5f;
 			}
-			if(hero_number == 2 && @global.hero_activ == 2) {
+			if(hero_number == 2 && global.hero_activ == 2) {
 			_agent.SetDestination(_target.position);
 			_agent.stoppingDistance = 0;
 			_agent.speed = 4.5f;
 			}
-			if(hero_number == 3 && @global.hero_activ == 3) {
+			if(hero_number == 3 && global.hero_activ == 3) {
 			_agent.SetDestination(_target.position);
 			_agent.stoppingDistance = 0;
 			_agent.speed = 4.5f;
@@ -477,21 +477,21 @@ animator_.SetBool("run", false);
 			
 			// Followers head for Point1 or Point2, depending on which hero is active, at a slower
 			// 3.0 speed. hero_point is moved to the same spot.
-			if(hero_number == 2 && @global.hero_activ == 1) {
+			if(hero_number == 2 && global.hero_activ == 1) {
 			_agent.SetDestination(Point1.position);
 			hero_point.position = Point1.transform.position;
 			_agent.stoppingDistance = 0;
 			_agent.speed = 3.0f;
 			}
 			
-			if(hero_number == 3 && @global.hero_activ == 1) {
+			if(hero_number == 3 && global.hero_activ == 1) {
 			_agent.SetDestination(Point1.position);
 			hero_point.position = Point1.transform.position;
 			_agent.stoppingDistance = 0;
 			_agent.speed = 3.0f;
 			}
 			
-				if(hero_number == 2 && @global.hero_activ == 3) {
+				if(hero_number == 2 && global.hero_activ == 3) {
 			_agent.SetDestination(Point2.position);
 			hero_point.position = Point2.transform.position;
 			_agent.stoppingDistance = 0;
@@ -500,21 +500,21 @@ animator_.SetBool("run", false);
 			
 			
 			
-				if(hero_number == 1 && @global.hero_activ == 3) {
+				if(hero_number == 1 && global.hero_activ == 3) {
 			_agent.SetDestination(Point2.position);
 			hero_point.position = Point2.transform.position;
 			_agent.stoppingDistance = 0;
 			_agent.speed = 3.0f;
 			}
 			
-			if(hero_number == 1 && @global.hero_activ == 2) {
+			if(hero_number == 1 && global.hero_activ == 2) {
 			_agent.SetDestination(Point1.position);
 			hero_point.position = Point1.transform.position;
 			_agent.stoppingDistance = 0;
 			_agent.speed = 3.0f;
 			}
 			
-			if(hero_number == 3 && @global.hero_activ == 2) {
+			if(hero_number == 3 && global.hero_activ == 2) {
 			_agent.SetDestination(Point2.position);
 			hero_point.position = Point2.transform.position;
 			_agent.stoppingDistance = 0;
@@ -723,30 +723,21 @@ animator_.SetBool("run", false);
 		
 		
 		
-		if(@global.reload_g == av && @global.hero_activ == 1 && hero_number == 1){
+		if(global.reload_g == av && global.hero_activ == 1 && hero_number == 1){
 		zapas += magazin;
 		zapas += ochered;
 		magazin = 0;
 		ochered = 0;
 		}
 		
-					if(@global.reload_g == av && @global.hero_activ == 2 && hero_number == 2){
+					if(global.reload_g == av && global.hero_activ == 2 && hero_number == 2){
 		zapas += magazin;
 		zapas += ochered;
 		magazin = 0;
 		ochered = 0;
 		}
 		
-							if(@global.reload_g == av && @global.hero_activ == 3 && hero_number == 3){
-		zapas += magazin;
-		zapas += ochered;
-		magazin = 0;
-		ochered = 0;
-		}
-		
-		
-		
-						if(@global.reload_all_g == av){
+							if(global.reload_g == av && global.hero_activ == 3 && hero_number == 3){
 		zapas += magazin;
 		zapas += ochered;
 		magazin = 0;
@@ -755,23 +746,32 @@ animator_.SetBool("run", false);
 		
 		
 		
-		
-		
-		if( Input.GetKeyDown(KeyCode.R) && @global.hero_activ == 1 && hero_number == 1){
+						if(global.reload_all_g == av){
 		zapas += magazin;
 		zapas += ochered;
 		magazin = 0;
 		ochered = 0;
 		}
 		
-					if( Input.GetKeyDown(KeyCode.R) && @global.hero_activ == 2 && hero_number == 2){
+		
+		
+		
+		
+		if( Input.GetKeyDown(KeyCode.R) && global.hero_activ == 1 && hero_number == 1){
 		zapas += magazin;
 		zapas += ochered;
 		magazin = 0;
 		ochered = 0;
 		}
 		
-							if( Input.GetKeyDown(KeyCode.R) && @global.hero_activ == 3 && hero_number == 3){
+					if( Input.GetKeyDown(KeyCode.R) && global.hero_activ == 2 && hero_number == 2){
+		zapas += magazin;
+		zapas += ochered;
+		magazin = 0;
+		ochered = 0;
+		}
+		
+							if( Input.GetKeyDown(KeyCode.R) && global.hero_activ == 3 && hero_number == 3){
 		zapas += magazin;
 		zapas += ochered;
 		magazin = 0;
@@ -925,7 +925,7 @@ animator_.SetBool("run", false);
 		}
 	
 		
-		@global.total_shot++;
+		global.total_shot++;
 		
 		ochered--;
 		
@@ -976,37 +976,37 @@ animator_.SetBool("run", false);
 		  
 		  // Revival needs some hero alive, no hero attacking, and a living teammate within 2
 		  // units. yes_res is cleared when the revival completes and by the outer else.
-		  if(@global.hp_kody > 0 || @global.hp_eshly > 0 || @global.hp_mike > 0){
+		  if(global.hp_kody > 0 || global.hp_eshly > 0 || global.hp_mike > 0){
 		  
-		  if(!@global.act_kody && !@global.act_eshly && !@global.act_mike){
+		  if(!global.act_kody && !global.act_eshly && !global.act_mike){
 		  	  
 		  if(hero_number == 1) {
-		  if(Vector3.Distance(Hero2.position, transform.position) < 2 && @global.hp_eshly > 0)
+		  if(Vector3.Distance(Hero2.position, transform.position) < 2 && global.hp_eshly > 0)
 		  
 		  yes_res = true;
 		  
-		    	  if(Vector3.Distance(Hero3.position, transform.position) < 2 && @global.hp_mike > 0)
+		    	  if(Vector3.Distance(Hero3.position, transform.position) < 2 && global.hp_mike > 0)
 		  
 		  yes_res = true;
 		  }
 		  
 		  if(hero_number == 2) {
-		  if(Vector3.Distance(Hero1.position, transform.position) < 2 && @global.hp_kody > 0)
+		  if(Vector3.Distance(Hero1.position, transform.position) < 2 && global.hp_kody > 0)
 		  
 		  yes_res = true;
 		  
-		  if(Vector3.Distance(Hero3.position, transform.position) < 2 && @global.hp_mike > 0)
+		  if(Vector3.Distance(Hero3.position, transform.position) < 2 && global.hp_mike > 0)
 		  
 		  yes_res = true;		  
 		  }
 		  
   
 	if(hero_number == 3) {
-		  if(Vector3.Distance(Hero2.position, transform.position) < 2 && @global.hp_eshly > 0)
+		  if(Vector3.Distance(Hero2.position, transform.position) < 2 && global.hp_eshly > 0)
 		  
 		  yes_res = true;
 		  
-		   if(Vector3.Distance(Hero1.position, transform.position) < 2 && @global.hp_kody > 0)
+		   if(Vector3.Distance(Hero1.position, transform.position) < 2 && global.hp_kody > 0)
 		  
 		  yes_res = true;		  
 		  }
@@ -1057,15 +1057,15 @@ animator_.SetBool("run", false);
 		}
 	
 	
-		if(!@global.open_shop){
+		if(!global.open_shop){
 		
 		
 		} else {
 		// While the shop is open, the weapon follows the shared upgrade choice; the change is
 		// applied on the next frame.
-		if(hero_number == 1) weapon_int = @global.kody_weapon_up;
-		if(hero_number == 2) weapon_int = @global.eshly_weapon_up;
-		if(hero_number == 3) weapon_int = @global.mike_weapon_up;
+		if(hero_number == 1) weapon_int = global.kody_weapon_up;
+		if(hero_number == 2) weapon_int = global.eshly_weapon_up;
+		if(hero_number == 3) weapon_int = global.mike_weapon_up;
 		
 		}
 		
@@ -1079,67 +1079,67 @@ animator_.SetBool("run", false);
 	
 		// A bought ammo pack goes into zapas when the matching weapon is held, otherwise into the
 		// hero's reserve, as a pickup does. The flag is cleared so the pack counts once.
-		if(@global.kody_ammo_9mm_up && Health > 0 && hero_number == 1){
+		if(global.kody_ammo_9mm_up && Health > 0 && hero_number == 1){
 		if(weapon_int == 1  || weapon_int == 2) zapas += 100;
 		else ammo_9mm += 100;
 		
-		@global.kody_ammo_9mm_up = false;
+		global.kody_ammo_9mm_up = false;
 		}
 		
-		if(@global.eshly_ammo_9mm_up && Health > 0 && hero_number == 2){
+		if(global.eshly_ammo_9mm_up && Health > 0 && hero_number == 2){
 		if(weapon_int == 1  || weapon_int == 2) zapas += 100;
 		else ammo_9mm += 100;
 		
-		@global.eshly_ammo_9mm_up = false;
+		global.eshly_ammo_9mm_up = false;
 		}
 		
-				if(@global.mike_ammo_9mm_up && Health > 0 && hero_number == 3){
+				if(global.mike_ammo_9mm_up && Health > 0 && hero_number == 3){
 		if(weapon_int == 1  || weapon_int == 2) zapas += 100;
 		else ammo_9mm += 100;
 		
-		@global.mike_ammo_9mm_up = false;
+		global.mike_ammo_9mm_up = false;
 		}
 		
-				if(@global.kody_ammo_775_up && Health > 0 && hero_number == 1){
+				if(global.kody_ammo_775_up && Health > 0 && hero_number == 1){
 		if(weapon_int == 3) zapas += 100;
 		else Ammo775 += 100;
 		
-		@global.kody_ammo_775_up = false;
+		global.kody_ammo_775_up = false;
 		}
 		
-				if(@global.eshly_ammo_775_up && Health > 0 && hero_number == 2){
+				if(global.eshly_ammo_775_up && Health > 0 && hero_number == 2){
 		if(weapon_int == 3 ) zapas += 100;
 		else Ammo775 += 100;
 		
-		@global.eshly_ammo_775_up = false;
+		global.eshly_ammo_775_up = false;
 		}
 		
-				if(@global.mike_ammo_775_up && Health > 0 && hero_number == 3){
+				if(global.mike_ammo_775_up && Health > 0 && hero_number == 3){
 		if(weapon_int == 3) zapas += 100;
 		else Ammo775 += 100;
 		
-		@global.mike_ammo_775_up = false;
+		global.mike_ammo_775_up = false;
 		}
 		
-				if(@global.kody_ammo_plazmo_up && Health > 0 && hero_number == 1){
+				if(global.kody_ammo_plazmo_up && Health > 0 && hero_number == 1){
 		if(weapon_int == 4) zapas += 100;
 		else ammo_plazmo += 100;
 		
-		@global.kody_ammo_plazmo_up = false;
+		global.kody_ammo_plazmo_up = false;
 		}
 		
-				if(@global.eshly_ammo_plazmo_up && Health > 0 && hero_number == 2){
+				if(global.eshly_ammo_plazmo_up && Health > 0 && hero_number == 2){
 		if(weapon_int == 4) zapas += 100;
 		else ammo_plazmo += 100;
 		
-		@global.eshly_ammo_plazmo_up = false;
+		global.eshly_ammo_plazmo_up = false;
 		}
 		
-				if(@global.mike_ammo_plazmo_up && Health > 0 && hero_number == 3){
+				if(global.mike_ammo_plazmo_up && Health > 0 && hero_number == 3){
 		if(weapon_int == 4) zapas += 100;
 		else ammo_plazmo += 100;
 		
-		@global.mike_ammo_plazmo_up = false;
+		global.mike_ammo_plazmo_up = false;
 		}
 		
 
@@ -1177,14 +1177,14 @@ animator_.SetBool("run", false);
 		}
 		
 		if(collision.gameObject.name == "HZ_Dog(Clone)" && Health > 0) {
-		@global.total_hel += 75;
+		global.total_hel += 75;
 		// Healing may push Health past max_hp for one frame; Update clamps it.
 		Health += 75;
 		
 		}
 		
 		if(collision.gameObject.name == "Gum_(Clone)" && Health > 0) {
-		@global.total_hel += 15;
+		global.total_hel += 15;
 		
 		
 		 Health += 15;
@@ -1201,7 +1201,7 @@ animator_.SetBool("run", false);
 		 
 		 Health -= a;
 		 
-		 @global.total_damag_in += a;
+		 global.total_damag_in += a;
 		 
 		 }
 		 
