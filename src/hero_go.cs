@@ -289,7 +289,6 @@ HudScale = 1.6f;
 		 void Update(){
 		 
 		 
-		 bool av = true;
 		 
 		 // Revive bar width in pixels: 48 * time_res / count_die, capped at 48. Before the first
 		 // death count_die is 0, so the float division gives infinity and the cap sets the bar to
@@ -436,24 +435,24 @@ animator_.SetBool("run", false);
 	   // The shared button flags stay raised for about 55 frames so every hero's Update sees them,
 	   // then get cleared. Each hero's counter restarts while none is raised, so every press counts
 	   // from 0. All three flags share one counter, so two flags raised together run out sooner.
-	   if(global.dognat_g != av && global.reload_all_g != av && global.reload_g != av) time_button = 0;
-	   if(time_button > 55 && global.dognat_g == av) {
+	   if(!global.dognat_g && !global.reload_all_g && !global.reload_g) time_button = 0;
+	   if(time_button > 55 && global.dognat_g) {
 		   global.dognat_g = false;
 		   time_button = 0;
 		   }
-	   else if(global.dognat_g == av) time_button++;
+	   else if(global.dognat_g) time_button++;
 			   
-			   	   if(time_button > 55 && global.reload_all_g == av) {
+			   	   if(time_button > 55 && global.reload_all_g) {
 		   global.reload_all_g = false;
 		   time_button = 0;
 		   }
-	   else if(global.reload_all_g == av) time_button++;
+	   else if(global.reload_all_g) time_button++;
 	   
-	     if(time_button > 55 && global.reload_g == av) {
+	     if(time_button > 55 && global.reload_g) {
 		   global.reload_g = false;
 		   time_button = 0;
 		   }
-	   else if(global.reload_g == av) time_button++;
+	   else if(global.reload_g) time_button++;
 
 	if(dognat){
 	
@@ -723,21 +722,21 @@ animator_.SetBool("run", false);
 		
 		
 		
-		if(global.reload_g == av && global.hero_activ == 1 && hero_number == 1){
+		if(global.reload_g && global.hero_activ == 1 && hero_number == 1){
 		zapas += magazin;
 		zapas += ochered;
 		magazin = 0;
 		ochered = 0;
 		}
 		
-					if(global.reload_g == av && global.hero_activ == 2 && hero_number == 2){
+					if(global.reload_g && global.hero_activ == 2 && hero_number == 2){
 		zapas += magazin;
 		zapas += ochered;
 		magazin = 0;
 		ochered = 0;
 		}
 		
-							if(global.reload_g == av && global.hero_activ == 3 && hero_number == 3){
+							if(global.reload_g && global.hero_activ == 3 && hero_number == 3){
 		zapas += magazin;
 		zapas += ochered;
 		magazin = 0;
@@ -746,7 +745,7 @@ animator_.SetBool("run", false);
 		
 		
 		
-						if(global.reload_all_g == av){
+						if(global.reload_all_g){
 		zapas += magazin;
 		zapas += ochered;
 		magazin = 0;
