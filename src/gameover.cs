@@ -33,7 +33,7 @@ public class gameover : MonoBehaviour {
 
     public virtual void OnGUI() {
         GUI.DrawTexture(new Rect(Screen.width / 2 - 256f * this.scale_2, Screen.height / 2 - 184f * this.scale_2, 512f * this.scale_2, 369f * this.scale_2), this.game_over_);
-        if (GUI.Button(new Rect((float)Screen.width - 62.022472f * this.scale_2, (float)Screen.height - 62.022472f * this.scale_2, 57.52809f * this.scale_2, 57.52809f * this.scale_2), string.Empty, this.button_exit)) Application.LoadLevel(this.name_to);
+        if (GUI.Button(new Rect(Screen.width - 62.022472f * this.scale_2, Screen.height - 62.022472f * this.scale_2, 57.52809f * this.scale_2, 57.52809f * this.scale_2), string.Empty, this.button_exit)) Application.LoadLevel(this.name_to);
     }
 
     public virtual void Main() {

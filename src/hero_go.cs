@@ -868,8 +868,8 @@ animator_.SetBool("run", false);
 		
 		// LookAt can tilt the body toward a target at another height; clearing x and z keeps only
 		// the yaw.
-		transform.eulerAngles = transform.eulerAngles = new Vector3(0, transform.eulerAngles.y, transform.eulerAngles.z);
-		transform.eulerAngles = transform.eulerAngles = new Vector3(transform.eulerAngles.x, transform.eulerAngles.y, 0);
+		transform.eulerAngles = new Vector3(0, transform.eulerAngles.y, transform.eulerAngles.z);
+		transform.eulerAngles = new Vector3(transform.eulerAngles.x, transform.eulerAngles.y, 0);
 		
 		animator_.SetBool("idle", true);
 		animator_.SetBool("run", false);
