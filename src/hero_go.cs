@@ -652,11 +652,11 @@ animator_.SetBool("run", false);
 	Aggressors = GameObject.FindGameObjectsWithTag("agresor");
 		
 		float min_dist = 7;
-			foreach(GameObject dist__ in Aggressors){
-		float distance = Vector3.Distance(dist__.transform.position, transform.position);
+			foreach(GameObject aggressor in Aggressors){
+		float distance = Vector3.Distance(aggressor.transform.position, transform.position);
 		if(distance < min_dist) {
 		
-		agressor_cel_ = dist__.transform;
+		agressor_cel_ = aggressor.transform;
 		
 		min_dist = distance;
 		
